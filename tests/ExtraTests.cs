@@ -31,9 +31,10 @@ public class ExtraTests
     public void MessageLongerThanOneReadIsReceivedWhole()
     {
         var (client, peer) = Connect();
-        string text = new string('a', 5000);
-        client.SendString(text);
-        for (int i = 0; i < 100 && peer.Available < text.Length; i++) Thread.Sleep(20);
+        // 'a' then 3-byte characters: one of them straddles the 1024-byte read boundary.
+        string text = "a" + new string('中', 2000);
+        int bytes = client.SendString(text);
+        for (int i = 0; i < 100 && peer.Available < bytes; i++) Thread.Sleep(20);
         Assert.Equal(text, peer.ReiceivString());
     }
 

@@ -24,14 +24,17 @@ namespace SocektHelp
         {
             StringBuilder strBuilder = new StringBuilder();
             byte[] buffers = new byte[102400];
+            char[] chars = new char[buffers.Length];
+            Decoder decoder = Encoding.UTF8.GetDecoder();
             //如果接收的文件大于数组，需要继续接收
             do
             {
                 // Each read fills at most 1024 bytes. The loop ends as soon as Available is 0, so
                 // data that arrives later is left for the next call. A closed peer makes Receive
-                // return 0, which yields an empty string.
+                // return 0, which yields an empty string. The decoder keeps a character split
+                // between reads until its last bytes come.
                 int n = s.Receive(buffers, 0, 1024, SocketFlags.None);
-                strBuilder.Append(Encoding.UTF8.GetString(buffers, 0, n));
+                strBuilder.Append(chars, 0, decoder.GetChars(buffers, 0, n, chars, 0, s.Available == 0));
             } while (s.Available > 0);
             return strBuilder.ToString();
         }
