@@ -41,8 +41,8 @@ namespace SocektHelp
 
         public static void BindLocalPort(this Socket s, int port)
         {
-            IPHostEntry IpEntry = Dns.GetHostEntry(Dns.GetHostName());
-            IPAddress[] addr = IpEntry.AddressList;
+            IPHostEntry hostEntry = Dns.GetHostEntry(Dns.GetHostName());
+            IPAddress[] addr = hostEntry.AddressList;
             s.Bind(new IPEndPoint(addr.Where(x => x.AddressFamily == AddressFamily.InterNetwork).FirstOrDefault(), port));
         }
 

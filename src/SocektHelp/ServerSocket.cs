@@ -21,8 +21,8 @@ namespace SocektHelp
         public ServerSocket(int port)
         {
             serverso = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-            IPHostEntry IpEntry = Dns.GetHostEntry(Dns.GetHostName());
-            IPAddress[] addr = IpEntry.AddressList;
+            IPHostEntry hostEntry = Dns.GetHostEntry(Dns.GetHostName());
+            IPAddress[] addr = hostEntry.AddressList;
             // FirstOrDefault yields null when the host has no IPv4 address, and the IPEndPoint
             // constructor then throws.
             serverso.Bind(new IPEndPoint(addr.Where(x => x.AddressFamily == AddressFamily.InterNetwork).FirstOrDefault(), port));
