@@ -23,8 +23,8 @@ namespace SocektHelp
         public static string ReiceivString(this Socket s) //拓展
         {
             StringBuilder strBuilder = new StringBuilder();
-            byte[] buffers = new byte[102400];
-            char[] chars = new char[buffers.Length];
+            byte[] buffer = new byte[102400];
+            char[] chars = new char[buffer.Length];
             Decoder decoder = Encoding.UTF8.GetDecoder();
             //如果接收的文件大于数组，需要继续接收
             do
@@ -33,8 +33,8 @@ namespace SocektHelp
                 // data that arrives later is left for the next call. A closed peer makes Receive
                 // return 0, which yields an empty string. The decoder keeps a character split
                 // between reads until its last bytes come.
-                int n = s.Receive(buffers, 0, 1024, SocketFlags.None);
-                strBuilder.Append(chars, 0, decoder.GetChars(buffers, 0, n, chars, 0, s.Available == 0));
+                int n = s.Receive(buffer, 0, 1024, SocketFlags.None);
+                strBuilder.Append(chars, 0, decoder.GetChars(buffer, 0, n, chars, 0, s.Available == 0));
             } while (s.Available > 0);
             return strBuilder.ToString();
         }
